@@ -182,7 +182,8 @@ public class GUIManager : MonoBehaviour
 	}
 	/// <summary>
 	/// Goat1 through Goat5 each show exactly one model from Goatselection, which must hold five
-	/// entries. They hide the goat panel and then start play.
+	/// entries. They hide the goat panel, point goatstate at that goat, so that OnPlay enables its
+	/// follow script, and then start play.
 	/// </summary>
 	public void Goat1()
 	{
@@ -193,6 +194,7 @@ public class GUIManager : MonoBehaviour
 		Goatselection [4].SetActive (false);
 		GoatPanel.SetActive (false);
 
+		goatstate = mainstat.goat1;
 		OnPlay ();
 	}
 	
@@ -208,6 +210,7 @@ public class GUIManager : MonoBehaviour
 		Goatselection [4].SetActive (false);
 		GoatPanel.SetActive(false);
 		
+		goatstate = mainstat.goat2;
 		OnPlay();
 	}
 	
@@ -223,6 +226,7 @@ public class GUIManager : MonoBehaviour
 		Goatselection [4].SetActive (false);
 		GoatPanel.SetActive(false);
 		
+		goatstate = mainstat.goat3;
 		OnPlay();
 	}
 	
@@ -238,6 +242,7 @@ public class GUIManager : MonoBehaviour
 		Goatselection [4].SetActive (false);
 		GoatPanel.SetActive(false);
 		
+		goatstate = mainstat.goat4;
 		OnPlay();
 	}
 	public void Goat5()
@@ -252,6 +257,7 @@ public class GUIManager : MonoBehaviour
 		Goatselection [4].SetActive (true);
 		GoatPanel.SetActive(false);
 		
+		goatstate = mainstat.goat5;
 		OnPlay();
 	}
 	

@@ -1,0 +1,3 @@
+public class SmoothFollowc1 : SmoothFollowBase
+{
+}

@@ -40,9 +40,14 @@ namespace UnityEngine
 			return objects.FirstOrDefault (o => o.name == name);
 		}
 
+		static IEnumerable<Component> ActiveComponents ()
+		{
+			return objects.Where (o => o.activeSelf).SelectMany (o => o.components);
+		}
+
 		internal static List<MonoBehaviour> Scripts ()
 		{
-			return objects.Where (o => o.activeSelf).SelectMany (o => o.components).OfType<MonoBehaviour> ().ToList ();
+			return ActiveComponents ().OfType<MonoBehaviour> ().ToList ();
 		}
 
 		/// <summary>One frame of 1/60 s × Time.timeScale of game time.</summary>
@@ -65,7 +70,7 @@ namespace UnityEngine
 				invokes.Remove (invoke);
 				invoke.script.Call (invoke.method);
 			}
-			foreach (Rigidbody body in objects.Where (o => o.activeSelf).SelectMany (o => o.components).OfType<Rigidbody> ())
+			foreach (Rigidbody body in ActiveComponents ().OfType<Rigidbody> ())
 				body.transform.position += body.velocity * Time.deltaTime;
 			foreach (var destroy in destroys.Where (d => d.due <= time).ToList ()) {
 				destroys.Remove (destroy);

@@ -14,7 +14,7 @@ public class Player : MonoBehaviour
 	public CNAbstractController MovementJoystick;
 	private bool jump;
 	public float speed = 6.0f;
-	public float jumpSpeed = 1000.0f;
+	public float jumpSpeed = 8.0f;
 	public float gravity = 20.0f;
 	private Vector3 moveDirection = Vector3.zero;
 	public CharacterController controller;
@@ -110,9 +110,9 @@ public class Player : MonoBehaviour
 	{
 
 
-		// This is cleared each frame, so the character only moves on frames where the stick points
-		// up while grounded.
-		moveDirection = Vector3.zero;
+		// The walk is cleared each frame, so the character only walks on frames where the stick
+		// points up while grounded. The vertical speed is kept while airborne, so gravity adds up.
+		moveDirection = new Vector3 (0, controller.isGrounded ? 0 : moveDirection.y, 0);
 		if (Input.GetKeyDown (KeyCode.Escape)) {
 		}
 
@@ -224,9 +224,9 @@ public class Player : MonoBehaviour
 				moveDirection.y = jumpSpeed;
 			}
 		}
-		// This scales y too, so a jump becomes jumpSpeed × speed before the deltaTime multiply,
-		// which is 6000 with the defaults.
-		moveDirection *= speed;
+		// Only the walk is scaled by speed; a jump starts at jumpSpeed.
+		moveDirection.x *= speed;
+		moveDirection.z *= speed;
 		moveDirection.y -= gravity * Time.deltaTime;
 		controller.Move (moveDirection * Time.deltaTime);
 

@@ -36,11 +36,15 @@ public class RatePopup : MonoBehaviour
 				}
 			}
 		}
+		PlayerPrefs.SetInt ("showpopup", showPopupNum);
+		PlayerPrefs.Save ();
 	}
 
 	public void Rate ()
 	{
-		if (isAmazon)
+		if (Application.platform == RuntimePlatform.IPhonePlayer)
+			Application.OpenURL (iosRateURL);
+		else if (isAmazon)
 			Application.OpenURL (amazonRateURL);
 		else
 			Application.OpenURL (androidRateURL);
@@ -52,6 +56,8 @@ public class RatePopup : MonoBehaviour
 		Rate ();
 		// A value of -1 fails the >= 0 check, so the popup never appears again.
 		showPopupNum = -1;
+		PlayerPrefs.SetInt ("showpopup", showPopupNum);
+		PlayerPrefs.Save ();
 		ratePopupOBJ.SetActive (false);
 	}
 
@@ -59,6 +65,8 @@ public class RatePopup : MonoBehaviour
 	{
 		Debug.Log ("Cancel");
 		showPopupNum = 15;
+		PlayerPrefs.SetInt ("showpopup", showPopupNum);
+		PlayerPrefs.Save ();
 		ratePopupOBJ.SetActive (false);
 	}
 

@@ -25,6 +25,7 @@ public class JobTests
 		Time.timeScale = 1;
 		Application.hasQuit = false;
 		Application.internetReachability = NetworkReachability.ReachableViaLocalAreaNetwork;
+		Application.platform = RuntimePlatform.Android;
 		Console.SetOut (output);
 		Example.Start ();
 	}
@@ -155,11 +156,10 @@ public class JobTests
 		Do ("axis Vertical 1", "frames 59");
 		Assert.Equal (6f, (goat.position - start).magnitude, 1);
 		Assert.Equal (-16f, Heading (goat.position - start), 3);
-		Do ("axis Vertical 0", "Goat AJump");
-		float height = goat.position.y;
-		Assert.True (height > 10);
-		Do ("Goat AJump");
-		Assert.True (goat.position.y < height);
+		Do ("axis Vertical 0", "Goat AJump", "wait 0.5");
+		Assert.True (goat.position.y > 1);
+		Do ("Goat AJump", "wait 0.3");
+		Assert.Equal (0f, goat.position.y);
 	}
 
 	static float Heading (Vector3 direction)
@@ -331,6 +331,7 @@ public class JobTests
 	{
 		Func<bool> shown = () => Engine.Find ("ratePopupOBJ").activeSelf;
 		Assert.False (shown ());
+		Assert.Contains ("showpopup=2", File.ReadAllLines (prefsFile));
 		Restart ();
 		Assert.False (shown ());
 		Restart ();
@@ -350,6 +351,10 @@ public class JobTests
 		Do ("Rate RateNow");
 		Assert.False (shown ());
 		Assert.Equal (1, Count ("open URL: market://details?id=YOUR_ID"));
+		Assert.Contains ("showpopup=-1", File.ReadAllLines (prefsFile));
+		Application.platform = RuntimePlatform.IPhonePlayer;
+		Do ("Rate RateNow");
+		Assert.Equal (1, Count ("open URL: itms-apps://itunes.apple.com/app/idYOUR_ID"));
 		for (int start = 0; start < 6; start++) {
 			Restart ();
 			Assert.False (shown ());

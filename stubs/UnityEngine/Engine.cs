@@ -141,6 +141,8 @@ namespace UnityEngine
 		}
 	}
 
+	public enum RuntimePlatform { Android, IPhonePlayer }
+
 	public enum NetworkReachability { NotReachable, ReachableViaCarrierDataNetwork, ReachableViaLocalAreaNetwork }
 
 	public static class Application
@@ -148,6 +150,8 @@ namespace UnityEngine
 		public static string loadedLevelName;
 		/// <summary>The host may set another reachability.</summary>
 		public static NetworkReachability internetReachability = NetworkReachability.ReachableViaLocalAreaNetwork;
+		/// <summary>The host may set another platform.</summary>
+		public static RuntimePlatform platform = RuntimePlatform.Android;
 		/// <summary>Set by Quit, for the host.</summary>
 		public static bool hasQuit;
 

@@ -436,8 +436,6 @@ public class GUIManager : MonoBehaviour
 		SoundManager.Instance.s1 [0].Play ();
 		energypopup.SetActive (true);
 
-		GameObject[] temp = GameObject.FindGameObjectsWithTag("player");
-		
 		GameManager.Instance.mainstate = GameManager.MainStates.GAME;
 		GameObject.FindGameObjectWithTag ("MainCamera").GetComponent<Animation> ().enabled = false;
 		

@@ -89,7 +89,7 @@ public class Player : MonoBehaviour
             }
 			PlayerPrefs.Save();
 
-                    GameManager.Instance.mainstate = (GameManager.MainStates.GAMEOVER);
+                    GameManager.Instance.mainstate = GameManager.MainStates.GAMEOVER;
                     GameObject.FindGameObjectWithTag("player").GetComponent<Player>().enabled = false;
 
 			

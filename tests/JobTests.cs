@@ -10,7 +10,7 @@ using static GameManager.MainStates;
 // The engine stand-in is static, so the tests run one at a time.
 [assembly: CollectionBehavior (DisableTestParallelization = true)]
 
-/// <summary>The jobs of ../shared/JOBS.md, each on the village scene as the start loads it, driven
+/// <summary>The game's jobs, each on the village scene as the start loads it, driven
 /// by a player's lines.</summary>
 public class JobTests
 {

@@ -36,6 +36,12 @@ public class RatePopup : MonoBehaviour
 				}
 			}
 		}
+		SaveCount ();
+	}
+
+	/// <summary>Saves the countdown at once, so a start killed without quitting keeps it.</summary>
+	void SaveCount ()
+	{
 		PlayerPrefs.SetInt ("showpopup", showPopupNum);
 		PlayerPrefs.Save ();
 	}
@@ -56,8 +62,7 @@ public class RatePopup : MonoBehaviour
 		Rate ();
 		// A value of -1 fails the >= 0 check, so the popup never appears again.
 		showPopupNum = -1;
-		PlayerPrefs.SetInt ("showpopup", showPopupNum);
-		PlayerPrefs.Save ();
+		SaveCount ();
 		ratePopupOBJ.SetActive (false);
 	}
 
@@ -65,8 +70,7 @@ public class RatePopup : MonoBehaviour
 	{
 		Debug.Log ("Cancel");
 		showPopupNum = 15;
-		PlayerPrefs.SetInt ("showpopup", showPopupNum);
-		PlayerPrefs.Save ();
+		SaveCount ();
 		ratePopupOBJ.SetActive (false);
 	}
 
